@@ -85,7 +85,7 @@ namespace UnityEngine {
 	public static class Application {
 		public static string loadedLevelName;
 		public static int loadedLevel => Array.IndexOf (engine.levels, loadedLevelName);
-		public static void LoadLevel (int index) { engine.next = engine.levels [index]; }
+		public static void LoadLevel (int index) { SceneManagement.SceneManager.LoadScene (engine.levels [index]); }
 	}
 
 	// levels: the build's scenes; build: makes a scene's objects by its name.
