@@ -22,6 +22,7 @@ AudioSource AS;
 		public AudioClip juump;
 		public AudioClip dead;
 	bool start_AS = true;
+	bool dying;
 	int Speed_AS;
 	// Use this for initialization
 	void Start () {
@@ -148,7 +149,8 @@ AudioSource AS;
 		}
 	
 		// Once dead, the current scene reloads after 0.35 s.
-		if (!life) {
+		if (!life && !dying) {
+			dying = true;
 			anim.Play ("dead");
 			AS.PlayOneShot (dead);
 			Invoke ("ReloadLvl", 0.35f);

@@ -44,6 +44,7 @@ public class jobs {
 		Assert.Equal ("1 lvl x=-4.02 y=0.50 dead cake=False life=False", type ("load 1 lvl", "left", "70"));
 		Assert.Equal (1, played ("play dead"));
 		Assert.Contains ("life=False", type ("16"));
+		Assert.Equal (1, played ("play dead"));
 		Assert.Equal ("1 lvl x=0.00 y=0.50  cake=False life=True", type ("1"));
 		Assert.Equal ("1 lvl x=4.20 y=2.82 dead cake=True life=False", type ("right", "70", "stop", "182"));
 	}

@@ -1,6 +1,4 @@
 // A plain stand-in for Unity's ad service.
-using System;
-
 namespace UnityEngine.Monetization {
 	public static class Monetization {
 		public static bool isSupported = true;
@@ -11,6 +9,6 @@ namespace UnityEngine.Monetization {
 	}
 	public class ShowAdPlacementContent {
 		public string placementId;
-		public void Show () { Console.WriteLine ("ad " + placementId); }
+		public void Show () { System.Console.WriteLine ("ad " + placementId); }
 	}
 }

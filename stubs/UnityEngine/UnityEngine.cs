@@ -25,7 +25,7 @@ namespace UnityEngine {
 		public string name;
 	}
 	public class GameObject {
-		public string tag = "Untagged";
+		public string tag;
 		public Transform transform = new Transform ();
 		internal List<Component> components = new List<Component> ();
 		internal bool kept, destroyed;
@@ -121,7 +121,6 @@ namespace UnityEngine {
 			}
 		}
 		public static void frame () {
-			start ();
 			foreach (var b in all<MonoBehaviour> ()) call (b, "FixedUpdate");
 			physics ();
 			foreach (var b in all<MonoBehaviour> ()) call (b, "Update");
