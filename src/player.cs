@@ -31,10 +31,10 @@ AudioSource AS;
 		anim = GetComponent<Animator> ();
 	}
 	void FixedUpdate () {
-		Vector2 firect_speed = new Vector2 (10 , 0);
+		Vector2 move_force = new Vector2 (10 , 0);
 
 		if (move) {
-			rb.AddForce (firect_speed * Speed);
+			rb.AddForce (move_force * Speed);
 			// Zeroing x velocity after the force stops horizontal speed building up: each step
 			// moves only by its own force, e.g. 10 × 15 = 150.
 			rb.velocity = new Vector2 (0, rb.velocity.y);
